@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace ClassicReadHelpBasic
+{
+    // Interaction logic for App.xaml
+    public partial class App : System.Windows.Application
+    {
+    }
+}
