@@ -30,7 +30,7 @@ namespace ClassicReadHelpBasic
             // Numbering restarts at 1 on every click, but anser.txt is opened in append mode and
             // is never cleared here.
             questionId = 0;
-            string pattern = "class=\"title\">\\d+.*<span";
+            string pattern = "class=\"title\">\\d+.*?<span";
             string pattern1 = "<h class=\"question-title\"[^>]*?>[\\w\\W]*?<div class=\"hide question-item\">";
             string pattern0 = "class=\"question-title\">\\d+.*<";
             string pattern2 = "<label for=.*</label>";
@@ -163,8 +163,7 @@ namespace ClassicReadHelpBasic
             }
             catch (Exception e)
             {
-                Console.WriteLine("The file could not be read:");
-                Console.WriteLine(e.Message);
+                MessageBox.Show("The file could not be read:" + Environment.NewLine + e.Message);
             }
         }
 
