@@ -102,7 +102,7 @@ namespace ClassicReadHelpBasic
             }
         }
 
-        private static void WriteForTxt(string path, string contentSrt)
+        private static void WriteForTxt(string path, string content)
         {
             // Append creates the file if it is absent, and each call adds one line after the
             // existing ones.
@@ -111,7 +111,7 @@ namespace ClassicReadHelpBasic
             StreamWriter writer = null;
             writer = new StreamWriter(stream);
 
-            writer.WriteLine(contentSrt);
+            writer.WriteLine(content);
 
             writer.Close();
         }
