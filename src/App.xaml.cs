@@ -3,7 +3,7 @@ using System.Windows;
 namespace ClassicReadHelpBasic
 {
     // Interaction logic for App.xaml
-    public partial class App : System.Windows.Application
+    public partial class App : Application
     {
     }
 }

@@ -108,8 +108,7 @@ namespace ClassicReadHelpBasic
             // existing ones.
             FileStream stream = new FileStream(path, FileMode.Append);
 
-            StreamWriter writer = null;
-            writer = new StreamWriter(stream);
+            StreamWriter writer = new StreamWriter(stream);
 
             writer.WriteLine(content);
 
